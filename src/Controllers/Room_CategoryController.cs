@@ -1,0 +1,202 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using Hotel_Management_System.BL;
+using Hotel_Management_System.Models;
+
+namespace Hotel_Management_System.Controllers
+{
+    public class Room_CategoryController : Controller
+    {
+        Room_CategoryBL room_CategoryBL = new Room_CategoryBL();
+        ItemBL itemBL = new ItemBL();
+        ReservationBL reservationBL = new ReservationBL();
+
+        public ActionResult addRoom_Category_Item()
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            ViewBag.Room_Category_Id = new SelectList(room_CategoryBL.listRoom_Category(), "Category_id", "Category_name");
+            ViewBag.Item_Id = itemBL.listItem();
+            return View();
+        }
+
+        [HttpPost]
+        public ActionResult addRoom_Category_Item(Room_Category_Item room_Category_Item)
+        {
+            if (room_CategoryBL.addRoom_Category_Item(room_Category_Item))
+            {
+                return RedirectToAction("listOfRoom_Category_Item");
+            }
+            else
+            {
+                return RedirectToAction("validationError", "Error");
+            }
+        }
+
+        public ActionResult editRoom_Category_Item(int id)
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            Room_Category_Item room_Category_Item = room_CategoryBL.findRoom_Category_Item(id);
+            ViewBag.Room_Category_Id = new SelectList(room_CategoryBL.listRoom_Category(), "Category_id", "Category_name");
+            ViewBag.Item_Id = new SelectList(itemBL.listItem(), "Item_Id", "Item_Name");
+            return View(room_Category_Item);
+        }
+
+        [HttpPost]
+        public ActionResult editRoom_Category_Item(Room_Category_Item room_Category_Item)
+        {
+            if (room_CategoryBL.editRoom_Category_Item(room_Category_Item))
+            {
+                return RedirectToAction("listOfRoom_Category_Item");
+            }
+            else
+            {
+                return RedirectToAction("validationError", "Error");
+            }
+        }
+
+        public ActionResult removeRoom_Category_Item(int id)
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            room_CategoryBL.removeRoom_Category_Item(id);
+            return RedirectToAction("listOfRoom_Category_Item");
+        }
+
+        public ActionResult listOfRoom_Category_Item()
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            List<Room_Category_Item> allroom_Category_Item = room_CategoryBL.listRoom_Category_Item();
+            return View(allroom_Category_Item);
+        }
+
+        public ActionResult detailOfRoom_Category_Item(int id)
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            Room_Category_Item room_Category_Item = room_CategoryBL.findRoom_Category_Item(id);
+            return View(room_Category_Item);
+        }
+
+        [HttpPost]
+        public ActionResult addRoom_Category_Item_Reservation(Room_Category_Item_Reservation room_Category_Item_Reservation)
+        {
+            room_Category_Item_Reservation.Reservation_Date = System.DateTime.Now;
+
+            int orddredItems = room_CategoryBL.listRoom_Category_Item_Reservation().Where(x => x.Reservation_Id == room_Category_Item_Reservation.Reservation_Id).Sum(x => x.Item_Quantity);
+            int needtoPlaceOrder = room_Category_Item_Reservation.Item_Quantity;
+
+            // get original details
+            int roomCat_ItemId = room_Category_Item_Reservation.RC_Item_Id;
+            Room_Category_Item roomCategortItem = room_CategoryBL.findRoom_Category_Item(roomCat_ItemId);
+            int stockQuantity = roomCategortItem.Item_Quantity;
+            int itemId = room_CategoryBL.findRoom_Category_Item(roomCat_ItemId).Item_Id;
+
+            if (orddredItems == roomCategortItem.Item_Quantity + 1)
+            {
+                string itemName = roomCategortItem.Item.Item_Name;
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, allowedQuantity = stockQuantity, item = itemName });
+            }
+
+            // max items in stock are only allowed
+            if (needtoPlaceOrder + orddredItems >= roomCategortItem.Item_Quantity + 1)
+            {
+                string itemName = roomCategortItem.Item.Item_Name;
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, allowedQuantity = stockQuantity, item = itemName });
+            }
+
+            Item itemA = itemBL.findItem(itemId);
+            int quantityA = itemA.Item_Quantity;
+            // if items is zero then show error
+            if (quantityA == 0 || needtoPlaceOrder > quantityA)
+            {
+                int allowedQuantity = itemA.Item_Quantity;
+                string item = itemA.Item_Name;
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, allowedQuantity = allowedQuantity, item = item });
+            }
+
+
+            int totalQuantity = quantityA - needtoPlaceOrder;
+            itemA.Item_Quantity = totalQuantity;
+            itemBL.editItem(itemA);
+
+            if (room_CategoryBL.addRoom_Category_Item_Reservation(room_Category_Item_Reservation))
+            {
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id });
+            }
+            else
+            {
+                return RedirectToAction("validationError", "Error");
+            }
+        }
+
+        public ActionResult editRoom_Category_Item_Reservation(int id)
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            Room_Category_Item_Reservation room_Category_Item_Reservation = room_CategoryBL.findRoom_Category_Item_Reservation(id);
+            ViewBag.Reservation_Id = new SelectList(reservationBL.listReservation(), "Reservation_Id", "Reservation_Id");
+            ViewBag.RC_Item_Id = new SelectList(room_CategoryBL.listRoom_Category_Item(), "RC_Item_Id", "RC_Item_Name");
+            return View(room_Category_Item_Reservation);
+        }
+
+        [HttpPost]
+        public ActionResult editRoom_Category_Item_Reservation(Room_Category_Item_Reservation room_Category_Item_Reservation)
+        {
+            if (room_CategoryBL.editRoom_Category_Item_Reservation(room_Category_Item_Reservation))
+            {
+                return RedirectToAction("listOfRoom_Category_Item_Reservation");
+            }
+            else
+            {
+                return RedirectToAction("validationError", "Error");
+            }
+        }
+
+        public ActionResult removeRoom_Category_Item_Reservation(int id)
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            room_CategoryBL.removeRoom_Category_Item_Reservation(id);
+            return RedirectToAction("listOfRoom_Category_Item_Reservation");
+        }
+
+        public ActionResult listOfRoom_Category_Item_Reservation()
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            List<Room_Category_Item_Reservation> allroom_Category_Item = room_CategoryBL.listRoom_Category_Item_Reservation();
+            return View(allroom_Category_Item);
+        }
+
+        public ActionResult detailOfRoom_Category_Item_Reservation(int id)
+        {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+            Room_Category_Item_Reservation room_Category_Item_Reservation = room_CategoryBL.findRoom_Category_Item_Reservation(id);
+            return View(room_Category_Item_Reservation);
+        }
+    }
+}
