@@ -133,7 +133,7 @@ namespace Hotel_Management_System.BL
 
         public bool removeRoom_Reservation(int id)
         {
-            return reservationDAL.removeReservation(id);
+            return reservationDAL.removeRoom_Reservation(id);
         }
 
         public List<Room_Reservation> listRoom_Reservation()

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Hotel_Management_System.MvcApplication" Language="C#" %>
