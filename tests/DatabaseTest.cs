@@ -41,6 +41,24 @@ namespace Hotel_Management_System.Tests
             Assert.Equal(controller, redirect.RouteValues["controller"]);
         }
 
+        protected static T Model<T>(ActionResult result)
+        {
+            return (T)Assert.IsType<ViewResult>(result).Model;
+        }
+
+        // The BL refuses valid() once each named property is left unset, and takes valid() itself.
+        protected static void AssertEachRequired<T>(Func<T> valid, Func<T, bool> add, params string[] required)
+        {
+            foreach (var name in required)
+            {
+                var item = valid();
+                var property = typeof(T).GetProperty(name);
+                property.SetValue(item, property.PropertyType.IsValueType ? Activator.CreateInstance(property.PropertyType) : null);
+                Assert.False(add(item), name);
+            }
+            Assert.True(add(valid()));
+        }
+
         class FakeSession : HttpSessionStateBase
         {
             readonly Dictionary<string, object> values = new Dictionary<string, object>();

@@ -69,7 +69,7 @@ namespace Hotel_Management_System.Controllers
         }
 
         [HttpPost]
-        public ActionResult editRoom([Bind(Include = "Room_id,Room_no,Department_id,Category_id,Floor_id,Room_type,Room_status")] Room room)
+        public ActionResult editRoom([Bind(Include = "Room_id,Room_no,Department_id,Category_id,Floor_id,Room_type,Room_status,Room_Rent")] Room room)
         {
             if (Session["User_name"] == null)
             {
