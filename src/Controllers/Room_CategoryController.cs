@@ -109,14 +109,14 @@ namespace Hotel_Management_System.Controllers
             if (orddredItems == roomCategortItem.Item_Quantity + 1)
             {
                 string itemName = roomCategortItem.Item.Item_Name;
-                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, allowedQuantity = stockQuantity, item = itemName });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = stockQuantity, rcItem = itemName });
             }
 
             // max items in stock are only allowed
             if (needtoPlaceOrder + orddredItems >= roomCategortItem.Item_Quantity + 1)
             {
                 string itemName = roomCategortItem.Item.Item_Name;
-                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, allowedQuantity = stockQuantity, item = itemName });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = stockQuantity, rcItem = itemName });
             }
 
             Item itemA = itemBL.findItem(itemId);
@@ -126,7 +126,7 @@ namespace Hotel_Management_System.Controllers
             {
                 int allowedQuantity = itemA.Item_Quantity;
                 string item = itemA.Item_Name;
-                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, allowedQuantity = allowedQuantity, item = item });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, iQ = allowedQuantity, iN = item });
             }
 
 
