@@ -19,9 +19,14 @@ namespace Hotel_Management_System.Tests
             var dir = Path.Combine(Path.GetTempPath(), "hms-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             AppDomain.CurrentDomain.SetData("DataDirectory", dir);
+            Sql(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HMSYSTEM.sql")));
+        }
+
+        protected static void Sql(string sql)
+        {
             using (var db = new HMSYSTEMEntities())
             {
-                db.Database.ExecuteSqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HMSYSTEM.sql")));
+                db.Database.ExecuteSqlCommand(sql);
             }
         }
 

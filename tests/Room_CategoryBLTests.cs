@@ -1,3 +1,4 @@
+using System;
 using Hotel_Management_System.BL;
 using Hotel_Management_System.Models;
 using Xunit;
@@ -7,12 +8,12 @@ namespace Hotel_Management_System.Tests
     public class Room_CategoryBLTests : DatabaseTest
     {
         [Fact]
-        public void AddRefusesMissingNameOrRent()
+        public void AddRefusesMissingFields()
         {
             var bl = new Room_CategoryBL();
-            Assert.False(bl.addRoom_Category(new Room_Category { Room_Rent = 100 }));
-            Assert.False(bl.addRoom_Category(new Room_Category { Category_Name = "Suite" }));
-            Assert.Empty(bl.listRoom_Category());
+            AssertEachRequired(() => new Room_Category { Category_Name = "Suite", Room_Rent = 100 }, bl.addRoom_Category, "Category_Name", "Room_Rent");
+            AssertEachRequired(() => new Room_Category_Item { Item_Id = 1, RC_Item_Price = 3, Room_Category_Id = 1, Item_Quantity = 2 }, bl.addRoom_Category_Item, "Item_Id", "RC_Item_Price", "Room_Category_Id", "Item_Quantity");
+            AssertEachRequired(() => new Room_Category_Item_Reservation { Reservation_Id = 1, RC_Item_Id = 1, Item_Quantity = 1, Reservation_Date = DateTime.Today }, bl.addRoom_Category_Item_Reservation, "Reservation_Id", "RC_Item_Id", "Item_Quantity", "Reservation_Date");
         }
 
         [Fact]
