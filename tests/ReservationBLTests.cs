@@ -25,6 +25,16 @@ namespace Hotel_Management_System.Tests
         }
 
         [Fact]
+        public void AddRefusesMissingFields()
+        {
+            var bl = new ReservationBL();
+            AssertEachRequired(NewReservation, r => bl.addReservation(r) != 0, "Reservation_members", "Reservation_from", "Reservation_to", "Customer_id");
+            AssertEachRequired(() => new Reservation_Paid { Reservation_Id = 1, Reservation_Paid_Amount = 50, Reservation_Paid_Date = DateTime.Today }, p => bl.addReservation_Paid(p) != 0, "Reservation_Paid_Amount", "Reservation_Paid_Date", "Reservation_Id");
+            AssertEachRequired(() => new Reservation_Note { Reservation_Id = 1, Reservation_Note_Des = "Towels" }, bl.addReservation_Note, "Reservation_Note_Des", "Reservation_Id");
+            AssertEachRequired(() => new Room_Reservation { Room_id = 1, Reservation_id = 1, Reserve_From = DateTime.Today, Reserve_To = DateTime.Today }, bl.addRoom_Reservation, "Room_id", "Reservation_id", "Reserve_From", "Reserve_To");
+        }
+
+        [Fact]
         public void RemoveRoom_ReservationLeavesTheReservation()
         {
             var bl = new ReservationBL();
