@@ -38,7 +38,9 @@ namespace Hotel_Management_System.Tests
             Assert.Equal(7, Stock());
             Assert.Equal(7.5, new ItemBL().listItem_Reservation_Purchased().Single().Sub_Total);
 
-            var refused = Assert.IsType<RedirectToRouteResult>(Controller().addItem_Reservation_Pusrchased(Sale(8)));
+            var result = Controller().addItem_Reservation_Pusrchased(Sale(8));
+            AssertRedirect(result, "detailOfReservation", "Reservation");
+            var refused = (RedirectToRouteResult)result;
             Assert.Equal(1, refused.RouteValues["id"]);
             Assert.Equal(7, refused.RouteValues["itemQuantity"]);
             Assert.Equal("Soap", refused.RouteValues["name"]);

@@ -115,7 +115,7 @@ namespace Hotel_Management_System.Controllers
             if (requestedQuantity > itemQuantity || updateItemQuantity == 0)
             {
                 String itemName = item.Item_Name;
-                return RedirectToAction("detailOfreservation", "Reservation", new { id = reservationId, itemQuantity, name = itemName });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = reservationId, itemQuantity, name = itemName });
             }
 
             itemBL.editItem(item);
