@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeAdmin(int id)
         {
             Admin admin = db.Admin.Find(id);
+            if (admin == null)
+            {
+                return false;
+            }
             db.Admin.Remove(admin);
             if (db.SaveChanges() == -1)
             {

@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeCustomer(int id)
         {
             Customer customer = db.Customer.Find(id);
+            if (customer == null)
+            {
+                return false;
+            }
             db.Customer.Remove(customer);
             if (db.SaveChanges() == -1)
             {

@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeDepartment(int id)
         {
             Department department = db.Department.Find(id);
+            if (department == null)
+            {
+                return false;
+            }
             db.Department.Remove(department);
             if (db.SaveChanges() == -1)
             {

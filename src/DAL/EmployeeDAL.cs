@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeEmployee(int id)
         {
             Employee employee = db.Employee.Find(id);
+            if (employee == null)
+            {
+                return false;
+            }
             db.Employee.Remove(employee);
             if (db.SaveChanges() == -1)
             {

@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeFloor(int id)
         {
             Floor floor = db.Floor.Find(id);
+            if (floor == null)
+            {
+                return false;
+            }
             db.Floor.Remove(floor);
             if (db.SaveChanges() == -1)
             {

@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeItem(int id)
         {
             Item item = db.Item.Find(id);
+            if (item == null)
+            {
+                return false;
+            }
             db.Item.Remove(item);
             if (db.SaveChanges() == -1)
             {
@@ -72,6 +76,10 @@ namespace Hotel_Management_System.DAL
         public bool removeItem_Reservation_Purchased(int id)
         {
             Item_Reservation_Purchased item_Reservation_Purchased = db.Item_Reservation_Purchased.Find(id);
+            if (item_Reservation_Purchased == null)
+            {
+                return false;
+            }
             db.Item_Reservation_Purchased.Remove(item_Reservation_Purchased);
             if (db.SaveChanges() == -1)
             {
@@ -111,6 +119,10 @@ namespace Hotel_Management_System.DAL
         public bool removeItem_Reservation_Complimentory(int id)
         {
             Item_Reservation_Complimentory item_Reservation_Complimentory = db.Item_Reservation_Complimentory.Find(id);
+            if (item_Reservation_Complimentory == null)
+            {
+                return false;
+            }
             db.Item_Reservation_Complimentory.Remove(item_Reservation_Complimentory);
             if (db.SaveChanges() == -1)
             {

@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeReservation(int id)
         {
             Reservation reservation = db.Reservation.Find(id);
+            if (reservation == null)
+            {
+                return false;
+            }
             db.Reservation.Remove(reservation);
             if (db.SaveChanges() == -1)
             {
@@ -72,6 +76,10 @@ namespace Hotel_Management_System.DAL
         public bool removeReservation_Paid(int id)
         {
             Reservation_Paid reservation_Paid = db.Reservation_Paid.Find(id);
+            if (reservation_Paid == null)
+            {
+                return false;
+            }
             db.Reservation_Paid.Remove(reservation_Paid);
             if (db.SaveChanges() == -1)
             {
@@ -111,6 +119,10 @@ namespace Hotel_Management_System.DAL
         public bool removeReservation_Note(int id)
         {
             Reservation_Note reservation_Note = db.Reservation_Note.Find(id);
+            if (reservation_Note == null)
+            {
+                return false;
+            }
             db.Reservation_Note.Remove(reservation_Note);
             if (db.SaveChanges() == -1)
             {
@@ -150,6 +162,10 @@ namespace Hotel_Management_System.DAL
         public bool removeRoom_Reservation(int id)
         {
             Room_Reservation room_Reservation = db.Room_Reservation.Find(id);
+            if (room_Reservation == null)
+            {
+                return false;
+            }
             db.Room_Reservation.Remove(room_Reservation);
             if (db.SaveChanges() == -1)
             {

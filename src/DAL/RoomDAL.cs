@@ -33,6 +33,10 @@ namespace Hotel_Management_System.DAL
         public bool removeRoom(int id)
         {
             Room room = db.Room.Find(id);
+            if (room == null)
+            {
+                return false;
+            }
             db.Room.Remove(room);
             if (db.SaveChanges() == -1)
             {

@@ -43,9 +43,12 @@ namespace Hotel_Management_System.DAL
         }
         public bool removeRoom_Category(int id)
         {
-            // Find returns null when no category has this key, and that null goes straight to
-            // Remove.
+            // Find returns null when no category has this key, and then nothing is removed.
             Room_Category Room_Category = db.Room_Category.Find(id);
+            if (Room_Category == null)
+            {
+                return false;
+            }
             db.Room_Category.Remove(Room_Category);
             if (db.SaveChanges() == -1)
             {
@@ -90,6 +93,10 @@ namespace Hotel_Management_System.DAL
         public bool removeRoom_Category_Item(int id)
         {
             Room_Category_Item Room_Category_Item = db.Room_Category_Item.Find(id);
+            if (Room_Category_Item == null)
+            {
+                return false;
+            }
             db.Room_Category_Item.Remove(Room_Category_Item);
             if (db.SaveChanges() == -1)
             {
@@ -133,6 +140,10 @@ namespace Hotel_Management_System.DAL
         public bool removeRoom_Category_Item_Reservation(int id)
         {
             Room_Category_Item_Reservation Room_Category_Item_Reservation = db.Room_Category_Item_Reservation.Find(id);
+            if (Room_Category_Item_Reservation == null)
+            {
+                return false;
+            }
             db.Room_Category_Item_Reservation.Remove(Room_Category_Item_Reservation);
             if (db.SaveChanges() == -1)
             {
