@@ -46,12 +46,22 @@ namespace Hotel_Management_System.Tests
             Assert.Equal("Soap", refused.RouteValues["name"]);
             Assert.Equal(7, Stock());
             Assert.Single(new ItemBL().listItem_Reservation_Purchased());
+
+            var unpriced = Sale(2);
+            unpriced.Item_Res_Purchased_Price = 0;
+            AssertRedirect(Controller().addItem_Reservation_Pusrchased(unpriced), "validationError", "Error");
+            Assert.Equal(7, Stock());
         }
 
         [Fact]
         public void ComplimentaryItemLowersStock()
         {
             AssertRedirect(Controller().addItem_Reservation_Complimentory(new Item_Reservation_Complimentory { Reservation_Id = 1, Item_Id = 1, Item_Quantity = 2 }), "detailOfReservation", "Reservation");
+            Assert.Equal(8, Stock());
+            Assert.Single(Model<List<Item_Reservation_Complimentory>>(Controller().listOfItem_Reservation_Complimentory()));
+
+            var refused = (RedirectToRouteResult)Controller().addItem_Reservation_Complimentory(new Item_Reservation_Complimentory { Reservation_Id = 1, Item_Id = 1, Item_Quantity = 8 });
+            Assert.Equal(8, refused.RouteValues["itemQuantity"]);
             Assert.Equal(8, Stock());
             Assert.Single(Model<List<Item_Reservation_Complimentory>>(Controller().listOfItem_Reservation_Complimentory()));
         }

@@ -35,9 +35,15 @@ namespace Hotel_Management_System.Tests
         [Fact]
         public void TakingWithinTheAllowanceLowersStock()
         {
+            Sql("INSERT INTO Room_Category_Item (RC_Item_Name, Room_Category_Id, Item_Id, Item_Quantity, RC_Item_Price) VALUES ('Suite towel', 1, 1, 5, 1);" +
+                "INSERT INTO Room_Category_Item_Reservation (Reservation_Id, RC_Item_Id, Item_Quantity) VALUES (1, 2, 3)");
             Assert.False(Take(2).ContainsKey("rcItemQuantity"));
             Assert.Equal(8, new ItemBL().findItem(1).Item_Quantity);
-            Assert.Equal(2, new Room_CategoryBL().listRoom_Category_Item_Reservation().Single().Item_Quantity);
+            Assert.Equal(2, new Room_CategoryBL().listRoom_Category_Item_Reservation().Single(x => x.RC_Item_Id == 1).Item_Quantity);
+
+            var noReservation = new Room_Category_Item_Reservation { Reservation_Id = 0, RC_Item_Id = 2, Item_Quantity = 1 };
+            AssertRedirect(Controller().addRoom_Category_Item_Reservation(noReservation), "validationError", "Error");
+            Assert.Equal(8, new ItemBL().findItem(1).Item_Quantity);
         }
 
         [Fact]
@@ -47,9 +53,9 @@ namespace Hotel_Management_System.Tests
             Assert.Equal(2, refused["rcItemQuantity"]);
             Assert.Equal("Soap", refused["rcItem"]);
 
-            Sql("UPDATE Item SET Item_Quantity = 1");
+            Sql("UPDATE Item SET Item_Quantity = 2");
             refused = Take(2);
-            Assert.Equal(1, refused["iQ"]);
+            Assert.Equal(2, refused["iQ"]);
             Assert.Equal("Soap", refused["iN"]);
             Assert.Empty(new Room_CategoryBL().listRoom_Category_Item_Reservation());
         }

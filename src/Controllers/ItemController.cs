@@ -26,6 +26,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addItem(Item Item)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             if (itemBL.addItem(Item))
             {
                 return RedirectToAction("listOfItem");
@@ -49,6 +54,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editItem(Item item)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             if (itemBL.editItem(item))
             {
                 return RedirectToAction("listOfItem");
@@ -103,6 +113,10 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addItem_Reservation_Pusrchased(Item_Reservation_Purchased item_Reservation_Pusrchased)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
 
             int reservationId= item_Reservation_Pusrchased.Reservation_Id;
             int itemId = item_Reservation_Pusrchased.Item_Id;
@@ -118,11 +132,9 @@ namespace Hotel_Management_System.Controllers
                 return RedirectToAction("detailOfReservation", "Reservation", new { id = reservationId, itemQuantity, name = itemName });
             }
 
-            itemBL.editItem(item);
-
-
             if (new ItemBL().addItem_Reservation_Purchased(item_Reservation_Pusrchased))
             {
+                itemBL.editItem(item);
                 return RedirectToAction("detailOfReservation", "Reservation", new { id = item_Reservation_Pusrchased.Reservation_Id });
             }
             else
@@ -146,6 +158,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editItem_Reservation_Pusrchased(Item_Reservation_Purchased item_Reservation_Pusrchased)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             if (new ItemBL().editItem_Reservation_Purchased(item_Reservation_Pusrchased))
             {
                 return RedirectToAction("listOfItem_Reservation_Pusrchased");
@@ -200,6 +217,16 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addItem_Reservation_Complimentory(Item_Reservation_Complimentory item_Reservation_Complimentory)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
+            Item stockItem = itemBL.findItem(item_Reservation_Complimentory.Item_Id);
+            if (item_Reservation_Complimentory.Item_Quantity >= stockItem.Item_Quantity)
+            {
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = item_Reservation_Complimentory.Reservation_Id, itemQuantity = stockItem.Item_Quantity, name = stockItem.Item_Name });
+            }
 
             if (itemBL.addItem_Reservation_Complimentory(item_Reservation_Complimentory))
             {
@@ -232,6 +259,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editItem_Reservation_Complimentory(Item_Reservation_Complimentory item_Reservation_Complimentory)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             if (itemBL.editItem_Reservation_Complimentory(item_Reservation_Complimentory))
             {
                 return RedirectToAction("listOfItem_Reservation_Complimentory");

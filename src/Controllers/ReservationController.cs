@@ -45,6 +45,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addCustomer([Bind(Include = "Customer_id,Customer_name,Employee_id,Customer_email,Customer_cnic,Customer_city,Customer_country,Customer_nationality,Customer_Profession")] Customer customer)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if(this.customerBL.addCustomer(customer))
             {
                 this.TempData["customerObject"] = customer;
@@ -69,6 +74,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editCustomer(Customer customer)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if(this.customerBL.editCustomer(customer))
             {
                 return this.RedirectToAction("listOfCustomer");
@@ -137,6 +147,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addReservation(Reservation reservation, int room_id, string Reservation_Note, double Room_Rent)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if (room_id == 0 || Room_Rent == 0)
             {
                 return this.RedirectToAction("validationError", "Error");
@@ -172,6 +187,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editReservation(Reservation reservation)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if(this.reservationBL.editReservation(reservation))
             {
                 return this.RedirectToAction("listOfReservation");
@@ -246,6 +266,11 @@ namespace Hotel_Management_System.Controllers
 
         public ActionResult deActiveReservation(int id)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             var reservation = this.reservationBL.findReservation(id);
             reservation.Reservation_Status = "Non-Active";
             this.reservationBL.editReservation(reservation);
@@ -310,6 +335,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addReservation_Paid(Reservation_Paid reservation_Paid)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             int temp = this.reservationBL.addReservation_Paid(reservation_Paid);
             if(temp != 0)
             {
@@ -334,6 +364,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editReservation_Paid(Reservation_Paid reservation_Paid)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if(this.reservationBL.editReservation_Paid(reservation_Paid))
             {
                 return this.RedirectToAction("listOfReservation_Paid");
@@ -389,6 +424,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addReservation_Note(Reservation_Note reservation_Note)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if(this.reservationBL.addReservation_Note(reservation_Note))
             {
                 return this.RedirectToAction("listOfReservation_Note");
@@ -411,6 +451,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editReservation_Note(Reservation_Note reservation_Note)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if(this.reservationBL.editReservation_Note(reservation_Note))
             {
                 return this.RedirectToAction("listOfReservation_Note");
@@ -465,6 +510,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addRoom_Reservation(Room_Reservation reservation)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             int x = reservation.Room_id;
             var room = this.roomBL.findRoom(x);
             if(this.reservationBL.addRoom_Reservation(reservation))
@@ -498,6 +548,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editRoom_Reservation(Room_Reservation reservation)
         {
+            if(Session["User_name"] == null)
+            {
+                return this.RedirectToAction("Login", "Register");
+            }
+
             if(this.reservationBL.editRoom_Reservation(reservation))
             {
                 return this.RedirectToAction("listOfRoom_Reservation");

@@ -27,6 +27,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addRoom_Category_Item(Room_Category_Item room_Category_Item)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             if (room_CategoryBL.addRoom_Category_Item(room_Category_Item))
             {
                 return RedirectToAction("listOfRoom_Category_Item");
@@ -52,6 +57,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editRoom_Category_Item(Room_Category_Item room_Category_Item)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             if (room_CategoryBL.editRoom_Category_Item(room_Category_Item))
             {
                 return RedirectToAction("listOfRoom_Category_Item");
@@ -95,9 +105,14 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult addRoom_Category_Item_Reservation(Room_Category_Item_Reservation room_Category_Item_Reservation)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             room_Category_Item_Reservation.Reservation_Date = System.DateTime.Now;
 
-            int orddredItems = room_CategoryBL.listRoom_Category_Item_Reservation().Where(x => x.Reservation_Id == room_Category_Item_Reservation.Reservation_Id).Sum(x => x.Item_Quantity);
+            int orddredItems = room_CategoryBL.listRoom_Category_Item_Reservation().Where(x => x.Reservation_Id == room_Category_Item_Reservation.Reservation_Id && x.RC_Item_Id == room_Category_Item_Reservation.RC_Item_Id).Sum(x => x.Item_Quantity);
             int needtoPlaceOrder = room_Category_Item_Reservation.Item_Quantity;
 
             // get original details
@@ -121,8 +136,8 @@ namespace Hotel_Management_System.Controllers
 
             Item itemA = itemBL.findItem(itemId);
             int quantityA = itemA.Item_Quantity;
-            // if items is zero then show error
-            if (quantityA == 0 || needtoPlaceOrder > quantityA)
+            // if items is zero, or the order would take them all, then show error
+            if (quantityA == 0 || needtoPlaceOrder >= quantityA)
             {
                 int allowedQuantity = itemA.Item_Quantity;
                 string item = itemA.Item_Name;
@@ -132,10 +147,10 @@ namespace Hotel_Management_System.Controllers
 
             int totalQuantity = quantityA - needtoPlaceOrder;
             itemA.Item_Quantity = totalQuantity;
-            itemBL.editItem(itemA);
 
             if (room_CategoryBL.addRoom_Category_Item_Reservation(room_Category_Item_Reservation))
             {
+                itemBL.editItem(itemA);
                 return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id });
             }
             else
@@ -159,6 +174,11 @@ namespace Hotel_Management_System.Controllers
         [HttpPost]
         public ActionResult editRoom_Category_Item_Reservation(Room_Category_Item_Reservation room_Category_Item_Reservation)
         {
+            if (Session["User_name"] == null)
+            {
+                return RedirectToAction("Login", "Register");
+            }
+
             if (room_CategoryBL.editRoom_Category_Item_Reservation(room_Category_Item_Reservation))
             {
                 return RedirectToAction("listOfRoom_Category_Item_Reservation");
