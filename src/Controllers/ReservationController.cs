@@ -1,6 +1,3 @@
-#pragma warning disable 1591
-#pragma warning disable 595
-
 namespace Hotel_Management_System.Controllers
 {
     #region using
@@ -164,7 +161,7 @@ namespace Hotel_Management_System.Controllers
                 Room room = roombl.findRoom(room_id);
                 room.Room_status = "Active";
                 roombl.editRoom(room);
-                this.reservationBL.addReservation_Note(new Models.Reservation_Note() { Reservation_Id = result, Reservation_Note_Des = Reservation_Note });
+                this.reservationBL.addReservation_Note(new Reservation_Note() { Reservation_Id = result, Reservation_Note_Des = Reservation_Note });
 
                 this.reservationBL.addRoom_Reservation(new Room_Reservation() { Reservation_id = result, Room_id = room_id, Reserve_From = reservation.Reservation_from, Reserve_To = reservation.Reservation_to, Room_Rent = Room_Rent });
                 return this.RedirectToAction("listOfReservation");
@@ -249,8 +246,7 @@ namespace Hotel_Management_System.Controllers
 
             this.ViewBag.RC_Item_Id = this.room_CategoryBL.listRoom_Category_Item();
             this.ViewBag.roomCategoryItemList = this.room_CategoryBL.listRoom_Category_Item_Reservation().Where(x => x.Reservation_Id == id).ToList();
-            var result1 = this.reservationBL.listRoom_Reservation().Where(x => x.Reservation_id == id).ToList();
-            this.ViewBag.roomReservedList = result1;
+            this.ViewBag.roomReservedList = this.reservationBL.listRoom_Reservation().Where(x => x.Reservation_id == id).ToList();
 
             this.ViewBag.quantity = itemQuantity;
             this.ViewBag.itemMessage = "Remaining " + name + " are: " + itemQuantity + ". Enter valid value!";
@@ -275,10 +271,9 @@ namespace Hotel_Management_System.Controllers
             reservation.Reservation_Status = "Non-Active";
             this.reservationBL.editReservation(reservation);
             var roomReservationList = this.reservationBL.listRoom_Reservation().Where(x => x.Reservation_id == id).ToList();
-            foreach (var rr in roomReservationList)
+            foreach (var roomReservation in roomReservationList)
             {
-                int rentId = rr.Room_id;
-                var room = this.roomBL.findRoom(rentId);
+                var room = this.roomBL.findRoom(roomReservation.Room_id);
                 room.Room_status = "Non-Active";
                 this.roomBL.editRoom(room);
             }
@@ -291,7 +286,7 @@ namespace Hotel_Management_System.Controllers
         {
             var room_category = new Room_CategoryBL().listRoom_Category();
             var rc = room_category.FirstOrDefault(x => x.Category_id == new RoomBL().findRoom(roomId).Category_id);
-            var ricList = new Room_CategoryBL().listRoom_Category_Item().Where(x => x.Room_Category_Id == rc.Category_id).AsQueryable().ToList();
+            var ricList = new Room_CategoryBL().listRoom_Category_Item().Where(x => x.Room_Category_Id == rc.Category_id).ToList();
             var ricJsonFormat = new List<Room_Category_Item>();
             foreach (var c in ricList)
             {
@@ -318,10 +313,9 @@ namespace Hotel_Management_System.Controllers
             var reservation = this.reservationBL.findReservation(id);
 
             this.ViewBag.roomRent = this.reservationBL.listRoom_Reservation().Where(x => x.Reservation_id == id).Sum(x => x.Room_Rent);
-            BL.ItemBL bl = new BL.ItemBL();
-            this.ViewBag.itemPurchasedPrice = bl.listItem_Reservation_Purchased().Where(x => x.Reservation_Id == id).Sum(x => x.Sub_Total);
-            var paid = this.reservationBL.listReservation_Paid().Where(x => x.Reservation_Id == id).ToList();
-            this.ViewBag.paidList = paid;
+            var blItem = new ItemBL();
+            this.ViewBag.itemPurchasedPrice = blItem.listItem_Reservation_Purchased().Where(x => x.Reservation_Id == id).Sum(x => x.Sub_Total);
+            this.ViewBag.paidList = this.reservationBL.listReservation_Paid().Where(x => x.Reservation_Id == id).ToList();
             this.ViewBag.paid = this.reservationBL.listReservation_Paid().Where(c => c.Reservation_Id == id).Sum(a => a.Reservation_Paid_Amount);
 
             if (reservation.Reservation_Status == "Non-Active")
@@ -340,11 +334,11 @@ namespace Hotel_Management_System.Controllers
                 return this.RedirectToAction("Login", "Register");
             }
 
-            int temp = this.reservationBL.addReservation_Paid(reservation_Paid);
-            if(temp != 0)
+            int reservationId = this.reservationBL.addReservation_Paid(reservation_Paid);
+            if(reservationId != 0)
             {
-                this.ViewBag.amountPaid = this.reservationBL.listReservation_Paid().Where(c => c.Reservation_Id == temp).Sum(a => a.Reservation_Paid_Amount);
-                return this.RedirectToAction("addReservation_Paid", new { id = temp });
+                this.ViewBag.amountPaid = this.reservationBL.listReservation_Paid().Where(c => c.Reservation_Id == reservationId).Sum(a => a.Reservation_Paid_Amount);
+                return this.RedirectToAction("addReservation_Paid", new { id = reservationId });
             }
 
             return this.RedirectToAction("validationError", "Error");
@@ -515,13 +509,10 @@ namespace Hotel_Management_System.Controllers
                 return this.RedirectToAction("Login", "Register");
             }
 
-            int x = reservation.Room_id;
-            var room = this.roomBL.findRoom(x);
+            var room = this.roomBL.findRoom(reservation.Room_id);
             if(this.reservationBL.addRoom_Reservation(reservation))
             {
-                int y = reservation.Reservation_id;
-                var result = this.reservationBL.findReservation(y);
-                this.dateCheck(result, reservation);
+                this.dateCheck(this.reservationBL.findReservation(reservation.Reservation_id), reservation);
                 room.Room_status = "Active";
                 this.roomBL.editRoom(room);
                 return this.RedirectToAction("detailOfReservation", new { id = reservation.Reservation_id });
