@@ -118,9 +118,8 @@ namespace Hotel_Management_System.Controllers
                 return RedirectToAction("Login", "Register");
             }
 
-            int reservationId= item_Reservation_Pusrchased.Reservation_Id;
-            int itemId = item_Reservation_Pusrchased.Item_Id;
-            Item item = (itemBL.findItem(itemId));
+            int reservationId = item_Reservation_Pusrchased.Reservation_Id;
+            Item item = itemBL.findItem(item_Reservation_Pusrchased.Item_Id);
             int itemQuantity = item.Item_Quantity;
             int requestedQuantity = item_Reservation_Pusrchased.Item_Quantity;
             int updateItemQuantity = itemQuantity - requestedQuantity;
@@ -128,8 +127,7 @@ namespace Hotel_Management_System.Controllers
 
             if (requestedQuantity > itemQuantity || updateItemQuantity == 0)
             {
-                String itemName = item.Item_Name;
-                return RedirectToAction("detailOfReservation", "Reservation", new { id = reservationId, itemQuantity, name = itemName });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = reservationId, itemQuantity, name = item.Item_Name });
             }
 
             if (new ItemBL().addItem_Reservation_Purchased(item_Reservation_Pusrchased))
@@ -230,13 +228,8 @@ namespace Hotel_Management_System.Controllers
 
             if (itemBL.addItem_Reservation_Complimentory(item_Reservation_Complimentory))
             {
-                int itemId = item_Reservation_Complimentory.Item_Id;
-                Item item = (itemBL.findItem(itemId));
-                int itemQuantity = item.Item_Quantity;
-                int requestedQuantity = item_Reservation_Complimentory.Item_Quantity;
-                int updateItemQuantity = itemQuantity - requestedQuantity;
-                item.Item_Quantity = updateItemQuantity;
-                itemBL.editItem(item);
+                stockItem.Item_Quantity = stockItem.Item_Quantity - item_Reservation_Complimentory.Item_Quantity;
+                itemBL.editItem(stockItem);
 
                 return RedirectToAction("detailOfReservation", "Reservation", new { id = item_Reservation_Complimentory.Reservation_Id });
             }
