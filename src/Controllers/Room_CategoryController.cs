@@ -112,41 +112,33 @@ namespace Hotel_Management_System.Controllers
 
             room_Category_Item_Reservation.Reservation_Date = System.DateTime.Now;
 
-            int orddredItems = room_CategoryBL.listRoom_Category_Item_Reservation().Where(x => x.Reservation_Id == room_Category_Item_Reservation.Reservation_Id && x.RC_Item_Id == room_Category_Item_Reservation.RC_Item_Id).Sum(x => x.Item_Quantity);
+            int orderedItems = room_CategoryBL.listRoom_Category_Item_Reservation().Where(x => x.Reservation_Id == room_Category_Item_Reservation.Reservation_Id && x.RC_Item_Id == room_Category_Item_Reservation.RC_Item_Id).Sum(x => x.Item_Quantity);
             int needtoPlaceOrder = room_Category_Item_Reservation.Item_Quantity;
 
             // get original details
-            int roomCat_ItemId = room_Category_Item_Reservation.RC_Item_Id;
-            Room_Category_Item roomCategortItem = room_CategoryBL.findRoom_Category_Item(roomCat_ItemId);
-            int stockQuantity = roomCategortItem.Item_Quantity;
-            int itemId = room_CategoryBL.findRoom_Category_Item(roomCat_ItemId).Item_Id;
+            Room_Category_Item roomCategoryItem = room_CategoryBL.findRoom_Category_Item(room_Category_Item_Reservation.RC_Item_Id);
+            int allowedQuantity = roomCategoryItem.Item_Quantity;
 
-            if (orddredItems == roomCategortItem.Item_Quantity + 1)
+            if (orderedItems == roomCategoryItem.Item_Quantity + 1)
             {
-                string itemName = roomCategortItem.Item.Item_Name;
-                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = stockQuantity, rcItem = itemName });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = allowedQuantity, rcItem = roomCategoryItem.Item.Item_Name });
             }
 
             // max items in stock are only allowed
-            if (needtoPlaceOrder + orddredItems >= roomCategortItem.Item_Quantity + 1)
+            if (needtoPlaceOrder + orderedItems >= roomCategoryItem.Item_Quantity + 1)
             {
-                string itemName = roomCategortItem.Item.Item_Name;
-                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = stockQuantity, rcItem = itemName });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = allowedQuantity, rcItem = roomCategoryItem.Item.Item_Name });
             }
 
-            Item itemA = itemBL.findItem(itemId);
+            Item itemA = itemBL.findItem(roomCategoryItem.Item_Id);
             int quantityA = itemA.Item_Quantity;
             // if items is zero, or the order would take them all, then show error
             if (quantityA == 0 || needtoPlaceOrder >= quantityA)
             {
-                int allowedQuantity = itemA.Item_Quantity;
-                string item = itemA.Item_Name;
-                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, iQ = allowedQuantity, iN = item });
+                return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, iQ = quantityA, iN = itemA.Item_Name });
             }
 
-
-            int totalQuantity = quantityA - needtoPlaceOrder;
-            itemA.Item_Quantity = totalQuantity;
+            itemA.Item_Quantity = quantityA - needtoPlaceOrder;
 
             if (room_CategoryBL.addRoom_Category_Item_Reservation(room_Category_Item_Reservation))
             {
