@@ -119,13 +119,13 @@ namespace Hotel_Management_System.Controllers
             Room_Category_Item roomCategoryItem = room_CategoryBL.findRoom_Category_Item(room_Category_Item_Reservation.RC_Item_Id);
             int allowedQuantity = roomCategoryItem.Item_Quantity;
 
-            if (orderedItems == roomCategoryItem.Item_Quantity + 1)
+            if (orderedItems == allowedQuantity + 1)
             {
                 return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = allowedQuantity, rcItem = roomCategoryItem.Item.Item_Name });
             }
 
             // max items in stock are only allowed
-            if (needtoPlaceOrder + orderedItems >= roomCategoryItem.Item_Quantity + 1)
+            if (needtoPlaceOrder + orderedItems >= allowedQuantity + 1)
             {
                 return RedirectToAction("detailOfReservation", "Reservation", new { id = room_Category_Item_Reservation.Reservation_Id, rcItemQuantity = allowedQuantity, rcItem = roomCategoryItem.Item.Item_Name });
             }
